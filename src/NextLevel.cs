@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class NextLevel : MonoBehaviour {
+
+	public float rotationspeed = 10;
+
+	// Update is called once per frame
+	void Update () {
+		transform.Rotate(new Vector3(0,rotationspeed * Time.deltaTime,0));
+	}
+	
+	void OnTriggerEnter(Collider col)
+	{
+		// Saves the next build index as the resume point, then starts loading it. Any collider
+		// entering triggers this.
+		PlayerPrefs.SetInt("ResumeLevel",Application.loadedLevel + 1);
+		AsyncOperation async = Application.LoadLevelAsync(Application.loadedLevel+1);
+	}
+}
