@@ -1,0 +1,19 @@
+using UnityEngine;
+using Xunit;
+
+// The scripts keep static state: one test at a time, each from an empty scene.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public abstract class SceneTest {
+	protected SceneTest() {
+		Host.Reset();
+		InputController.Pressed = false;
+		LevelTimeController.currentTime = 0;
+		LevelTimeController.isPaused = false;
+	}
+
+	protected static void Run(int frames) {
+		for (int i = 0; i < frames; i++)
+			Host.Frame(1 / 60f);
+	}
+}
