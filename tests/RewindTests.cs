@@ -4,11 +4,7 @@ using Xunit;
 public class RewindTests : SceneTest {
 	[Fact]
 	public void SpaceRunsTheClockBackThenOnAndTheTapeFollowsIt() {
-		LevelTimeController clock = new GameObject("Level Time").AddComponent<LevelTimeController>();
-		clock.ScrollTape = new Texture();
-		clock.ScrollWheel = new Texture();
-		clock.rotationspeed = 90;
-		new GameObject("Input").AddComponent<InputController>();
+		Program.LevelTime();
 		Run(60);
 		Assert.Equal(1, LevelTimeController.currentTime, 2);
 		Host.Press(KeyCode.Space);

@@ -7,6 +7,7 @@ using Xunit;
 public abstract class SceneTest {
 	protected SceneTest() {
 		Host.Reset();
+		Host.levels = Program.Levels;
 		InputController.Pressed = false;
 		LevelTimeController.currentTime = 0;
 		LevelTimeController.isPaused = false;
@@ -14,6 +15,6 @@ public abstract class SceneTest {
 
 	protected static void Run(int frames) {
 		for (int i = 0; i < frames; i++)
-			Host.Frame(1 / 60f);
+			Host.Frame(Program.Step);
 	}
 }
