@@ -89,6 +89,6 @@ public class DynamicFrequentyEvents : FrequentyEvent {
 		
 		Debug.Log ("offset" +offset + "  " + index1 + "   " + index0);
 		
-		transform.position = pos0 + offset;
+		transform.position = pos1 - offset;
 	}
 }
