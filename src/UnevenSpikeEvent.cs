@@ -97,7 +97,7 @@ public class UnevenSpikeEvent : FrequentyEvent {
 					currentState =State.MovingDown;
 					
 					//Get delta stuff
-					float tarea = GetDelta(moveDown,UpTime);
+					float tarea = GetDelta(moveDown,DownTime);
 					
 					//Get stuff
 					fArea = (fArea-moveDown)/tarea;
@@ -116,7 +116,7 @@ public class UnevenSpikeEvent : FrequentyEvent {
 				}
 				else
 				{
-					float tarea = GetDelta(DownTime,moveDown);
+					float tarea = GetDelta(moveDown,DownTime);
 					// A zero-length span skips the frame instead of dividing by zero.
 					if(tarea == 0)
 						return;
