@@ -11,8 +11,9 @@ public class NextLevel : MonoBehaviour {
 	
 	void OnTriggerEnter(Collider col)
 	{
-		// Saves the next build index as the resume point, then starts loading it. Any collider
-		// entering triggers this.
+		// Marks the level complete on Retry.main, saves the next build index as the resume point, then
+		// starts loading it. Any collider entering triggers this.
+		Retry.main.completeOn = true;
 		PlayerPrefs.SetInt("ResumeLevel",Application.loadedLevel + 1);
 		AsyncOperation async = Application.LoadLevelAsync(Application.loadedLevel+1);
 	}

@@ -7,7 +7,7 @@ public class Retry : MonoBehaviour {
 	int  amountDeaths;
 	public static Retry main;
 	bool respawnOn =false;
-	bool completeOn = false;
+	public bool completeOn = false;
 	public GameObject player;
 	public Vector3 originalPos;
 	public Quaternion originalOri;
@@ -32,8 +32,8 @@ public class Retry : MonoBehaviour {
 		if (completeOn)
 		{
 			completeOn = false;
-			// HighScore keeps the lowest death count. GetInt returns 0 for a missing key.
-			if(PlayerPrefs.GetInt("HighScore") > amountDeaths)
+			// HighScore keeps the lowest death count. The first completed level saves it.
+			if(!PlayerPrefs.HasKey("HighScore") || PlayerPrefs.GetInt("HighScore") > amountDeaths)
 				PlayerPrefs.SetInt("HighScore",amountDeaths);
 		}
 	}
