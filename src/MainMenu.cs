@@ -17,8 +17,6 @@ public class MainMenu : MonoBehaviour {
 			PlayerPrefs.SetInt("ResumeLevel",1);
 		
 		menuMode = 1;
-		// Overwrites ResumeLevel with 8 on every start. 8 ≥ 7, so every level button below loads.
-		PlayerPrefs.SetInt("ResumeLevel",8);
 	}
 	
 	void Update()
