@@ -66,18 +66,13 @@ public static class Program {
 	public static void BuildLevel() {
 		Box("Floor", new Vector3(25, -0.5f, 0), new Vector3(70, 1, 4), false);
 		Player(new Vector3(0, 1, 0));
-		GameObject view = new GameObject("Camera");
-		view.transform.position = new Vector3(0, 3, -10);
-		view.AddComponent<Camera>();
-		view.AddComponent<CameraController>();
+		View(new Vector3(0, 3, -10));
 		LevelTime();
 		Box("Jump", new Vector3(6, 3, 0), new Vector3(2, 6, 4), true, "JumpNow");
 		Box("Ambush", new Vector3(12, 1, 0), new Vector3(1, 2, 4), true, "NinjaNow");
 		Put<Ninja>("Ninja", new Vector3(14, 1, 2));
 		Put<Bullet>("Bullet", new Vector3(18, 1.5f, 0));
-		Collider touch = Box("Vanishing Block", new Vector3(16, 0.5f, 0), new Vector3(1, 1, 4), true);
-		touch.gameObject.AddComponent<Renderer>();
-		touch.gameObject.AddComponent<DisappearingBlockEvent>().TouchCollider = touch;
+		VanishingBlock(new Vector3(16, 1, 0));
 		Box("Death", new Vector3(20, 1, 0), new Vector3(1, 2, 4), true, "DieNow");
 		ClosingDoor door = Put<ClosingDoor>("Door", new Vector3(30, 3, 0));
 		door.startTime = 2;
@@ -110,6 +105,24 @@ public static class Program {
 		player.tag = "Player";
 		new GameObject("Retry").AddComponent<Retry>().player = prefab;
 		return player;
+	}
+
+	/// <summary>A camera that follows the Player.</summary>
+	public static Transform View(Vector3 at) {
+		GameObject view = new GameObject("Camera");
+		view.transform.position = at;
+		view.AddComponent<Camera>();
+		view.AddComponent<CameraController>();
+		return view.transform;
+	}
+
+	/// <summary>A block with a blank renderer and a trigger as its TouchCollider.</summary>
+	public static DisappearingBlockEvent VanishingBlock(Vector3 at) {
+		Collider touch = Box("Vanishing Block", at, new Vector3(1, 2, 4), true);
+		touch.gameObject.AddComponent<Renderer>();
+		DisappearingBlockEvent block = touch.gameObject.AddComponent<DisappearingBlockEvent>();
+		block.TouchCollider = touch;
+		return block;
 	}
 
 	public static LevelTimeController LevelTime() {

@@ -38,4 +38,18 @@ public class MenuTests : SceneTest {
 		Program.Click("Level 4");
 		Assert.Equal(3, Application.loadedLevel);
 	}
+
+	[Fact]
+	public void TheFirstAudioControllerServesItsClipsAndBothOutliveLevels() {
+		AudioController first = new GameObject("Audio").AddComponent<AudioController>();
+		first.clips[3] = new AudioClip();
+		new GameObject("Audio 2").AddComponent<AudioController>();
+		BGM music = new GameObject("BGM").AddComponent<BGM>();
+		Run(1);
+		Assert.Same(first.clips[3], AudioController.main.GetClip(3));
+		Application.LoadLevel(1);
+		Run(1);
+		Assert.Contains(first.gameObject, Host.objects);
+		Assert.Contains(music.gameObject, Host.objects);
+	}
 }

@@ -21,4 +21,15 @@ public class RewindTests : SceneTest {
 		Assert.Equal(LevelTimeController.currentTime * 90, hud[1].turn, 3);
 		Assert.Equal(LevelTimeController.currentTime * 90, hud[2].turn, 3);
 	}
+
+	[Fact]
+	public void TheRunnerTurnsColourWhileRewinding() {
+		Program.LevelTime();
+		Material look = Program.Player(Vector3.zero).GetComponentInChildren<ShaderController>().renderer.material;
+		Run(1);
+		Assert.Equal(1, look.GetFloat("_ColorSwitch"));
+		Host.Press(KeyCode.Space);
+		Run(1);
+		Assert.Equal(0, look.GetFloat("_ColorSwitch"));
+	}
 }

@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using Xunit;
 
@@ -11,10 +12,17 @@ public abstract class SceneTest {
 		InputController.Pressed = false;
 		LevelTimeController.currentTime = 0;
 		LevelTimeController.isPaused = false;
+		AudioController.main = null;
+		Bullet.visible = false;
 	}
 
 	protected static void Run(int frames) {
 		for (int i = 0; i < frames; i++)
+			Host.Frame(Program.Step);
+	}
+
+	protected static void RunUntil(Func<bool> done) {
+		for (int frame = 0; frame < 2000 && !done(); frame++)
 			Host.Frame(Program.Step);
 	}
 }
