@@ -3,6 +3,7 @@ using UnityEngine;
 public class Bullet : MonoBehaviour {
 
 	Vector3 temp;
+	Vector3 start;
 	/// <summary>
 	/// Static and shared by every Bullet. Character sets it on a NinjaNow trigger.
 	/// </summary>
@@ -10,6 +11,7 @@ public class Bullet : MonoBehaviour {
 	float time;
 	// Use this for initialization
 	void Start () {
+		start = this.transform.position;
 		this.renderer.enabled = false;
 	}
 	
@@ -34,6 +36,9 @@ public class Bullet : MonoBehaviour {
 		else
 		{
 			this.renderer.enabled = false;
+			// Hidden, it waits at its start for the next NinjaNow.
+			this.transform.position = start;
+			time = 0;
 		}
 		
 	}

@@ -10,6 +10,7 @@ public class Character : MonoBehaviour {
 	public float jumpSpeed = 6.0f;
 	Vector3 dir = Vector3.zero;
 	bool duck;
+	float runSpeed;
 	public static float gravity = 150.0f;
 	float jumpDelay  = 0.75f;
 	
@@ -88,11 +89,12 @@ public class Character : MonoBehaviour {
 		
 			
 		if(speed < 0.0f)
-			dir *=-1;
+			dir = new Vector3(-dir.x, dir.y, -dir.z);
 		
 		cc.Move(dir * Time.deltaTime);
 		
-		// Ducking or death stalls forward motion by setting speed near zero.
+		// Ducking or death stalls forward motion by setting speed near zero. Leaving the DuckNow
+		// trigger restores the speed it had on entering.
 		if(duck)
 			speed = 0.00001f;
 		
@@ -116,6 +118,7 @@ public class Character : MonoBehaviour {
 		if(col.gameObject.tag == "DuckNow")
 		{
 			animator.Play("DuckingStart");
+			runSpeed = speed;
 			duck = true;
 		}
 		
@@ -173,6 +176,7 @@ public class Character : MonoBehaviour {
 		{
 			
 			duck = false;
+			speed = runSpeed;
 		}
 		
 		if(col.gameObject.tag == "JumpNow")

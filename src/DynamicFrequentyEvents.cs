@@ -71,6 +71,13 @@ public class DynamicFrequentyEvents : FrequentyEvent {
 			return;
 		}
 		
+		// Rewinding past the leg's first keyframe steps back to the leg before it.
+		if(currentTimeIndex > 1 && Timer < ListOfTimes[index0].Time)
+		{
+			currentTimeIndex--;
+			return;
+		}
+		
 		Vector3 pos0 = ListOfTimes[index0].Pos;
 		Vector3 pos1 = ListOfTimes[index1].Pos;
 		

@@ -1,5 +1,7 @@
 using UnityEngine;
+#if UNITY_EDITOR
 using UnityEditor;
+#endif
 
 /// <summary>
 /// Draws `text` as a scene-view label over this object. It needs a Collider on the same object,
@@ -7,6 +9,7 @@ using UnityEditor;
 /// </summary>
 public class EditorLabel : MonoBehaviour {
     public string text;
+#if UNITY_EDITOR
     private static GUIStyle style;
     /// <summary>
     /// Built once and shared by every EditorLabel. That is why fontSize is set again before each
@@ -72,4 +75,5 @@ public class EditorLabel : MonoBehaviour {
 
         }
     }
+#endif
 }

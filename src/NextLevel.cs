@@ -11,10 +11,10 @@ public class NextLevel : MonoBehaviour {
 	
 	void OnTriggerEnter(Collider col)
 	{
-		// Marks the level complete on Retry.main, saves the next build index as the resume point, then
-		// starts loading it. Any collider entering triggers this.
+		// Marks the level complete on Retry.main, saves the next build index as the resume point unless
+		// a later one is saved, then starts loading it. Any collider entering triggers this.
 		Retry.main.completeOn = true;
-		PlayerPrefs.SetInt("ResumeLevel",Application.loadedLevel + 1);
+		PlayerPrefs.SetInt("ResumeLevel",Mathf.Max(PlayerPrefs.GetInt("ResumeLevel"),Application.loadedLevel + 1));
 		AsyncOperation async = Application.LoadLevelAsync(Application.loadedLevel+1);
 	}
 }

@@ -28,6 +28,7 @@ public class Ninja : MonoBehaviour {
 		else
 		{
 			this.renderer.enabled = false;
+			time = 0;
 		}
 	}
 }

@@ -64,13 +64,13 @@ public class UnevenSpikeEvent : FrequentyEvent {
 					//Get stuff
 					fArea = (fArea-MoveUp)/tarea;
 					
-					transform.position = BasePos + fArea * Offset;
+					spikemodel.transform.position = BasePos + fArea * Offset;
 				}
 				break;
 			case State.MovingUp:
 				// Snaps to the top first; the lines below override this unless fArea is past
 				// UpTime.
-				transform.position = BasePos + Offset;
+				spikemodel.transform.position = BasePos + Offset;
 
 				if(fArea > UpTime)
 				{
@@ -87,7 +87,7 @@ public class UnevenSpikeEvent : FrequentyEvent {
 					
 					// With MoveUp 0.2, UpTime 0.5 and fArea 0.35, this gives (0.35 - 0.2) / 0.3 =
 					// 0.5, so the spike is halfway up.
-					transform.position = BasePos + fArea * Offset;
+					spikemodel.transform.position = BasePos + fArea * Offset;
 
 				}
 				break;
@@ -102,7 +102,7 @@ public class UnevenSpikeEvent : FrequentyEvent {
 					//Get stuff
 					fArea = (fArea-moveDown)/tarea;
 					
-					transform.position = BasePos + Offset - fArea * Offset;
+					spikemodel.transform.position = BasePos + Offset - fArea * Offset;
 
 				}
 				break;
@@ -111,7 +111,7 @@ public class UnevenSpikeEvent : FrequentyEvent {
 				// wraps to 0.
 				if(fArea < moveDown)
 				{
-					transform.position = BasePos;
+					spikemodel.transform.position = BasePos;
 					currentState =State.Down;
 				}
 				else
@@ -121,7 +121,7 @@ public class UnevenSpikeEvent : FrequentyEvent {
 					if(tarea == 0)
 						return;
 					fArea = (fArea-moveDown)/tarea;
-					transform.position = BasePos + Offset - fArea * Offset;
+					spikemodel.transform.position = BasePos + Offset - fArea * Offset;
 
 				}
 				break;
@@ -144,7 +144,7 @@ public class UnevenSpikeEvent : FrequentyEvent {
 				if(fArea < MoveUp)
 				{
 					currentState =State.Down;
-					transform.position = BasePos;
+					spikemodel.transform.position = BasePos;
 				}
 				else
 				{
@@ -154,7 +154,7 @@ public class UnevenSpikeEvent : FrequentyEvent {
 					//Get stuff
 					fArea = (fArea-MoveUp)/tarea;
 					
-					transform.position = BasePos + fArea * Offset;
+					spikemodel.transform.position = BasePos + fArea * Offset;
 
 				}
 				break;
@@ -170,13 +170,13 @@ public class UnevenSpikeEvent : FrequentyEvent {
 				if(fArea < moveDown)
 				{
 					currentState =State.Up;
-					transform.position = BasePos+Offset;
+					spikemodel.transform.position = BasePos+Offset;
 				}
 				else
 				{
 					float tarea = GetDelta(moveDown,DownTime);
 					fArea = (fArea-moveDown)/tarea;
-					transform.position = BasePos + Offset - fArea * Offset;
+					spikemodel.transform.position = BasePos + Offset - fArea * Offset;
 				}
 				break;
 			default:

@@ -7,23 +7,30 @@ public class EventTests : SceneTest {
 	public void TheMoverPassesEachKeyframeAtItsTimeBothWays() {
 		Program.LevelTime();
 		DynamicFrequentyEvents mover = Program.Mover(Vector3.zero);
+		mover.positions[2] = new Vector3(10, 10, 0);
 		Run(30);
 		Assert.Equal(2.5f, mover.transform.position.x, 0.1f);
 		Run(90);
 		Assert.Equal(10, mover.transform.position.x, 0.1f);
+		Run(60);
+		Assert.Equal(5, mover.transform.position.y, 0.1f);
 		Host.Press(KeyCode.Space);
-		Run(90);
+		Run(150);
 		Assert.Equal(2.5f, mover.transform.position.x, 0.1f);
+		Assert.Equal(0, mover.transform.position.y, 0.1f);
 	}
 
 	[Fact]
 	public void TheUnevenSpikeStandsAtTheSameHeightRunningOnAndRewinding() {
 		Program.LevelTime();
 		UnevenSpikeEvent spike = Program.UnevenSpike(Vector3.zero);
+		Transform model = new GameObject("Spike Model").transform;
+		Program.UnevenSpike(new Vector3(5, 5, 0)).spikemodel = model.gameObject;
 		float[] heights = new float[60];
 		for (int frame = 1; frame < 60; frame++) {
 			Run(1);
 			heights[frame] = spike.transform.position.y;
+			Assert.Equal(heights[frame], model.position.y, 0.001f);
 		}
 		Assert.Equal(0, heights[59], 0.05f);
 		Host.Press(KeyCode.Space);

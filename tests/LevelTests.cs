@@ -30,6 +30,9 @@ public class LevelTests : SceneTest {
 		Complete(0);
 		Assert.True(goal.transform.forward.x > 0);
 		Assert.Equal(1, PlayerPrefs.GetInt("ResumeLevel"));
+		PlayerPrefs.SetInt("ResumeLevel", 5);
+		Complete(0);
+		Assert.Equal(5, PlayerPrefs.GetInt("ResumeLevel"));
 	}
 
 	[Fact]
