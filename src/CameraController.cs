@@ -6,12 +6,12 @@ public class CameraController : MonoBehaviour {
 	float startZ;
 	float XOffset;
 	float YOffset;
-	Quaternion startriotation;
+	Quaternion startRotation;
 	// Use this for initialization
 	void Start () {
 		GameObject player = GameObject.FindGameObjectWithTag("Player");
 		
-		startriotation = transform.rotation;
+		startRotation = transform.rotation;
 		
 		// Offsets are captured once at start. z stays fixed, so the camera follows the player only
 		// in x and y.
@@ -31,6 +31,6 @@ public class CameraController : MonoBehaviour {
 			return;
 		
 		transform.position = new Vector3(player.transform.position.x+XOffset,player.transform.position.y+YOffset,startZ);
-		transform.rotation = startriotation;;
+		transform.rotation = startRotation;;
 	}
 }

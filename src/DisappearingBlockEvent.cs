@@ -38,11 +38,11 @@ public class DisappearingBlockEvent : FixedTimeEvent {
 			
 			// GetComponentsInChildren includes this object's own renderers, so those are set
 			// twice.
-			Renderer[] renderscolds = this.gameObject.GetComponentsInChildren<Renderer>();
+			Renderer[] childRenderers = this.gameObject.GetComponentsInChildren<Renderer>();
 			
-			for(int i = 0; i < renderscolds.Length;i++)
+			for(int i = 0; i < childRenderers.Length;i++)
 			{
-				renderscolds[i].enabled = false;
+				childRenderers[i].enabled = false;
 				TouchCollider.enabled = false;
 			}
 			
@@ -58,11 +58,11 @@ public class DisappearingBlockEvent : FixedTimeEvent {
 				TouchCollider.enabled = true;
 			}
 			
-			Renderer[] renderscolds = this.gameObject.GetComponentsInChildren<Renderer>();
+			Renderer[] childRenderers = this.gameObject.GetComponentsInChildren<Renderer>();
 			
-			for(int i = 0; i < renderscolds.Length;i++)
+			for(int i = 0; i < childRenderers.Length;i++)
 			{
-				renderscolds[i].enabled = true;
+				childRenderers[i].enabled = true;
 				TouchCollider.enabled = true;
 			}
 			isactive = true;

@@ -192,15 +192,15 @@ public class UnevenSpikeEvent : FrequentyEvent {
 	float GetDelta(float startfloat, float endfloat)
 	{
 		
-		float currTime = endfloat - startfloat;
+		float delta = endfloat - startfloat;
 		
 		if(endfloat < startfloat)
 		{
 			Debug.Log (endfloat  +"  " + startfloat);
 			
-			return 1- currTime;
+			return 1- delta;
 		}
 		
-		return currTime;
+		return delta;
 	}
 }
