@@ -21,7 +21,7 @@ public class Block : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		temp = new Vector3(this.transform.position.x,this.transform.position.y,this.transform.position.z);
+		temp = this.transform.position;
 		// Swings between posX and posX + distance at 0.09 units per frame, so the speed depends on
 		// frame rate.
 		if(temp.x <= posX)

@@ -21,7 +21,7 @@ public class Bullet : MonoBehaviour {
 		if(visible){
 			this.renderer.enabled = true;
 			
-			temp = new Vector3(this.transform.position.x,this.transform.position.y,this.transform.position.z);
+			temp = this.transform.position;
 
 			// Moves 0.09 units per frame along -x while visible.
 			temp.x -= 0.09f;

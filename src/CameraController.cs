@@ -31,6 +31,6 @@ public class CameraController : MonoBehaviour {
 			return;
 		
 		transform.position = new Vector3(player.transform.position.x+XOffset,player.transform.position.y+YOffset,startZ);
-		transform.rotation = startRotation;;
+		transform.rotation = startRotation;
 	}
 }

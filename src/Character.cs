@@ -183,7 +183,6 @@ public class Character : MonoBehaviour {
 		{
 			jump = false;
 			animator.Play("DuckingEnd");
-			jump = false;
 		}
 	}
 }

@@ -15,6 +15,6 @@ public class NextLevel : MonoBehaviour {
 		// a later one is saved, then starts loading it. Any collider entering triggers this.
 		Retry.main.completeOn = true;
 		PlayerPrefs.SetInt("ResumeLevel",Mathf.Max(PlayerPrefs.GetInt("ResumeLevel"),Application.loadedLevel + 1));
-		AsyncOperation async = Application.LoadLevelAsync(Application.loadedLevel+1);
+		Application.LoadLevelAsync(Application.loadedLevel+1);
 	}
 }

@@ -20,8 +20,6 @@ public class Retry : MonoBehaviour {
 		respawnOn = false;
 		completeOn = false;
 		
-		int hscore = PlayerPrefs.GetInt("HighScore");
-		
 		// The spawn point is the player's pose when the scene starts.
 		originalPos = (GameObject.FindGameObjectWithTag("Player")).transform.position;
 		originalOri = (GameObject.FindGameObjectWithTag("Player")).transform.rotation;
@@ -45,8 +43,8 @@ public class Retry : MonoBehaviour {
 		// A copy of the player object at the spawn pose. The tag is set so lookups by "Player"
 		// find it.
 		GameObject temp = (GameObject)Instantiate(player);
-		temp.transform.position = new Vector3(originalPos.x,originalPos.y,originalPos.z);
-		temp.transform.rotation =  new Quaternion(originalOri.x,originalOri.y,originalOri.z,originalOri.w);
+		temp.transform.position = originalPos;
+		temp.transform.rotation =  originalOri;
 		temp.tag = "Player";
 
 		temp.GetComponent<Animator>().enabled = true;
